@@ -879,6 +879,7 @@ namespace NAVSTAX_Configuration
 					item.y = NavGrid.Margin.Top;
 					item.w = NavGrid.Width;
 					item.h = NavGrid.Height;
+					list[iter] = item;
 				}
 			}
 			save = true;
@@ -915,6 +916,7 @@ namespace NAVSTAX_Configuration
 					item.y = NavGrid.Margin.Top;
 					item.w = NavGrid.Width;
 					item.h = NavGrid.Height;
+					list[iter] = item;
 				}
 			}
 			save = true;
@@ -951,6 +953,7 @@ namespace NAVSTAX_Configuration
 					item.y = NavGrid.Margin.Top;
 					item.w = NavGrid.Width;
 					item.h = NavGrid.Height;
+					list[iter] = item;
 				}
 			}
 			save = true;
@@ -987,6 +990,7 @@ namespace NAVSTAX_Configuration
 					item.y = NavGrid.Margin.Top;
 					item.w = NavGrid.Width;
 					item.h = NavGrid.Height;
+					list[iter] = item;
 				}
 			}
 			save = true;
@@ -1023,6 +1027,7 @@ namespace NAVSTAX_Configuration
 					item.y = NavGrid.Margin.Top;
 					item.w = NavGrid.Width;
 					item.h = NavGrid.Height;
+					list[iter] = item;
 				}
 			}
 			save = true;
@@ -1059,6 +1064,7 @@ namespace NAVSTAX_Configuration
 					item.y = NavGrid.Margin.Top;
 					item.w = NavGrid.Width;
 					item.h = NavGrid.Height;
+					list[iter] = item;
 				}
 			}
 			save = true;
