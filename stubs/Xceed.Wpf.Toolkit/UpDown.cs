@@ -20,7 +20,7 @@ namespace Xceed.Wpf.Toolkit
 	{
 	}
 
-	public abstract class UpDownBase<T> : ContentControl where T : struct, IComparable<T>
+	public abstract class UpDownBase<T> : ContentControl where T : struct
 	{
 		public static readonly DependencyProperty MinimumProperty = DependencyProperty.Register("Minimum", typeof(T), typeof(UpDownBase<T>),
 			new FrameworkPropertyMetadata(typeof(T).GetField("MinValue").GetValue(null), LimitChanged));
@@ -130,15 +130,7 @@ namespace Xceed.Wpf.Toolkit
 
 		private static object CoerceValue(DependencyObject d, object value)
 		{
-			var box = (UpDownBase<T>)d;
-			if (value == null)
-				return null;
-			var v = (T)value;
-			if (v.CompareTo(box.Minimum) < 0)
-				return box.Minimum;
-			if (v.CompareTo(box.Maximum) > 0)
-				return box.Maximum;
-			return v;
+			return (value == null) ? null : (object)((UpDownBase<T>)d).FromDouble(Convert.ToDouble(value));
 		}
 
 		private static void ValueChangedCallback(DependencyObject d, DependencyPropertyChangedEventArgs e)
