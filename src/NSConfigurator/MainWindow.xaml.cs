@@ -291,7 +291,7 @@ namespace NAVSTAX_Configuration
 					string[] direx = path.Split('\\');
 					for (int i = 0; i < direx.Length; i++)
 					{
-						if (direx[i].Contains(StringTable.GetString24()))
+						if (direx[i].ToLower().Contains(StringTable.GetString24()))
 						{
 							string dn = direx[i - 1];
 							string[] dn1 = direx[i].Split('.');
@@ -1113,6 +1113,12 @@ namespace NAVSTAX_Configuration
 				Kt74Icon.Visibility = (list[iter].kt74) ? Visibility.Visible : Visibility.Collapsed;
 
 				SetStackPanel();
+				if (list[iter].w > 0)
+				{
+					NavGrid.Margin = new Thickness(list[iter].x, list[iter].y, 0, 0);
+					NavGrid.Width = list[iter].w;
+					NavGrid.Height = list[iter].h;
+				}
 			}
 		}
 
