@@ -5,6 +5,7 @@ using Microsoft.Win32;
 using System.Text;
 using System.Runtime.InteropServices;
 using System.IO;
+using System.Globalization;
 using System.ComponentModel;
 using System.Windows.Input;
 using System.Windows.Controls;
@@ -385,16 +386,16 @@ namespace NAVSTAX_Configuration
 							var pos = comvalue.ToString().Split(',');
 							if (pos[0] != null)
 							{
-								nscfg.w = Convert.ToDouble(pos[0]) * 640;
-								nscfg.h = Convert.ToDouble(pos[1]) * 360;
+								nscfg.w = Convert.ToDouble(pos[0], CultureInfo.InvariantCulture) * 640;
+								nscfg.h = Convert.ToDouble(pos[1], CultureInfo.InvariantCulture) * 360;
 							}
 
 							GetPrivateProfileString(StringTable.GetString19() + iter.ToString(StringTable.GetString20()), StringTable.GetString44(), StringTable.GetString21(), comvalue, 255, path + StringTable.GetString22());
 							var origin = comvalue.ToString().Split(',');
 							if (origin[0] != null)
 							{
-								nscfg.x = Convert.ToDouble(origin[0]) * 640;
-								nscfg.y = Convert.ToDouble(origin[1]) * 360;
+								nscfg.x = Convert.ToDouble(origin[0], CultureInfo.InvariantCulture) * 640;
+								nscfg.y = Convert.ToDouble(origin[1], CultureInfo.InvariantCulture) * 360;
 							}
 						}
 					}
@@ -598,10 +599,10 @@ namespace NAVSTAX_Configuration
 				if (ns.w == 0) ns.w = 101;
 				var w1 = ns.w / 640;
 				var h1 = ns.h / 360;
-				WritePrivateProfileString(StringTable.GetString19() + iter.ToString(StringTable.GetString20()), StringTable.GetString43(), w1.ToString(StringTable.GetString63()) + StringTable.GetString64() + h1.ToString(StringTable.GetString63()), path + StringTable.GetString22());
+				WritePrivateProfileString(StringTable.GetString19() + iter.ToString(StringTable.GetString20()), StringTable.GetString43(), w1.ToString(StringTable.GetString63(), CultureInfo.InvariantCulture) + StringTable.GetString64() + h1.ToString(StringTable.GetString63(), CultureInfo.InvariantCulture), path + StringTable.GetString22());
 				var x1 = ns.x / 640;
 				var y1 = ns.y / 360;
-				WritePrivateProfileString(StringTable.GetString19() + iter.ToString(StringTable.GetString20()), StringTable.GetString44(), x1.ToString(StringTable.GetString63()) + StringTable.GetString64() + y1.ToString(StringTable.GetString63()), path + StringTable.GetString22());
+				WritePrivateProfileString(StringTable.GetString19() + iter.ToString(StringTable.GetString20()), StringTable.GetString44(), x1.ToString(StringTable.GetString63(), CultureInfo.InvariantCulture) + StringTable.GetString64() + y1.ToString(StringTable.GetString63(), CultureInfo.InvariantCulture), path + StringTable.GetString22());
 
 				int ig = 0;
 				int top = 0;
@@ -663,6 +664,10 @@ namespace NAVSTAX_Configuration
 					WritePrivateProfileString(StringTable.GetString19() + iter.ToString(StringTable.GetString20()), StringTable.GetString26() + ig.ToString(StringTable.GetString20()), StringTable.GetString75() + top.ToString(StringTable.GetString66()) + StringTable.GetString76() + dir, path + StringTable.GetString22());
 					ig++;
 					top += 181;
+				}
+				for (int i = ig; i < 6; i++)
+				{
+					WritePrivateProfileString(StringTable.GetString19() + iter.ToString(StringTable.GetString20()), StringTable.GetString26() + i.ToString(StringTable.GetString20()), null, path + StringTable.GetString22());
 				}
 			}
 
