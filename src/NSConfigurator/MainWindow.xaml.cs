@@ -503,7 +503,7 @@ namespace NAVSTAX_Configuration
 		public void PopulateList(int id)
 		{
 			if (AircraftComboBox == null)
-				AircraftComboBox = new System.Windows.Controls.ComboBox();
+				AircraftComboBox = new ComboBox();
 			if (AircraftComboBox != null && AircraftComboBox.Items.Count > 0)
 				AircraftComboBox.Items.Clear();
 

@@ -1,9 +1,6 @@
 namespace Resources {
-    using System.Runtime.CompilerServices;
-    using System.Runtime.InteropServices;
     using System.Text;
 
-    [global::System.Runtime.InteropServices.StructLayout(LayoutKind.Auto, CharSet=CharSet.Auto)]
     internal class StringTable {
 
         internal static byte[] EncodedData;
